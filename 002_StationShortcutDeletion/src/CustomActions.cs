@@ -1,0 +1,44 @@
+using Microsoft.Deployment.WindowsInstaller;
+using System;
+using System.IO;
+
+namespace StationShortcutDeletion
+{
+    public class CustomActions
+    {
+        [CustomAction]
+        public static ActionResult ClearAndReplaceStartup(Session session)
+        {
+            string startup = Environment.GetFolderPath(Environment.SpecialFolder.Startup);
+            string referenceToApplicationName = startup + @"\Laser Activated Shot Reporter.appref-ms";
+            string commonDesktopShortcut = Environment.GetFolderPath(Environment.SpecialFolder.CommonDesktopDirectory) + @"\LASR.lnk";
+
+            // A missing startup folder reports NotExecuted rather than Failure.
+            if (!Directory.Exists(startup))
+            {
+                return ActionResult.NotExecuted;
+            }
+
+            try
+            {
+                // The shortcut is copied only when the old entry existed, so a run with no old
+                // entry changes nothing and still reports Success.
+                if (File.Exists(referenceToApplicationName))
+                {
+                    File.Delete(referenceToApplicationName);
+                    if (File.Exists(commonDesktopShortcut))
+                    {
+                        // If the startup folder already holds LASR.lnk, Copy throws and the action
+                        // returns Failure, after the old entry is already deleted.
+                        File.Copy(commonDesktopShortcut, startup + @"\LASR.lnk");
+                    }
+                }
+                return ActionResult.Success;
+            } 
+            catch (Exception)
+            {
+                return ActionResult.Failure;
+            }
+        }
+    }
+}

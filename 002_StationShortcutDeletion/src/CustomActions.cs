@@ -28,9 +28,7 @@ namespace StationShortcutDeletion
                     File.Delete(referenceToApplicationName);
                     if (File.Exists(commonDesktopShortcut))
                     {
-                        // If the startup folder already holds LASR.lnk, Copy throws and the action
-                        // returns Failure, after the old entry is already deleted.
-                        File.Copy(commonDesktopShortcut, startup + @"\LASR.lnk");
+                        File.Copy(commonDesktopShortcut, startup + @"\LASR.lnk", true);
                     }
                 }
                 return ActionResult.Success;

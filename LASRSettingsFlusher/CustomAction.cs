@@ -46,7 +46,7 @@ namespace LASRSettingsFlusher
                 //      for the application to run post-install
                 foreach (string file in files)
                 {
-                    // EndsWith is an ordinal-free suffix match, so any file whose name merely ends
+                    // EndsWith is a culture-sensitive suffix match, so any file whose name merely ends
                     // in "license.xml" is also kept, and the match is case-sensitive.
                     if (!file.EndsWith("license.xml"))
                     {
